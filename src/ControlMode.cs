@@ -1,0 +1,9 @@
+using UnityEngine;
+ /// <summary>
+ /// Values start at 1, so default(ControlMode), which is 0, matches neither member.
+ /// </summary>
+ public enum ControlMode
+{
+	simple = 1,
+	touch = 2
+}
