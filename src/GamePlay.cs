@@ -309,6 +309,15 @@ public class GamePlay : MonoBehaviour
         }
     }
 
+    void failads()
+    {
+        if (PlayerPrefs.GetInt("Removeads", 0) == 0)
+        {
+            AdsManager.Instance.showUnityAdmob();
+            AdsManager.Instance.showBanner();
+        }
+    }
+
     public void GameFailPanel1()
     {
         HUD.SetActive(false);
@@ -326,7 +335,7 @@ public class GamePlay : MonoBehaviour
     public void LevelSelection(int LevelNum)
     {
 
-            Level = LevelNum;
+            GameMenu.Level = LevelNum;
 
         Application.LoadLevel("GamePlay");
     }

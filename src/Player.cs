@@ -43,8 +43,7 @@ public class Player : MonoBehaviour
             Destroy(op1);
             Destroy(op2);
 
-            // Random.Range with ints excludes the upper bound, so this always picks FireWorks[1].
-            GameObject obj1 = Instantiate(FireWorks[Random.Range(1, 2)], obj.transform.position, obj.transform.rotation) as GameObject;
+            GameObject obj1 = Instantiate(FireWorks[Random.Range(0, FireWorks.Length)], obj.transform.position, obj.transform.rotation) as GameObject;
             GameObject.FindGameObjectWithTag("MainCamera").GetComponent<BikeCamera>().enabled = false;
             Camera.SetActive(true);
 
