@@ -47,8 +47,9 @@ public class Example
 			return;
 		}
 		string arg = words.Length > 1 ? words [1] : null;
-		if (words [0] == "wait" && arg != null) {
-			for (int i = (int)Math.Round (double.Parse (arg, CultureInfo.InvariantCulture) / FrameLength); i > 0 && !EngineLoop.quitting; i--) {
+		double seconds;
+		if (words [0] == "wait" && double.TryParse (arg, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
+			for (int i = (int)Math.Round (seconds / FrameLength); i > 0 && !EngineLoop.quitting; i--) {
 				EngineLoop.Frame (FrameLength);
 			}
 		} else if (words [0] == "key" && arg != null) {

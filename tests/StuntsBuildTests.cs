@@ -411,14 +411,16 @@ public class StuntsBuildTests : ExampleRun
 		Assert.False (race.GPanels [2].activeSelf);
 	}
 
-	[Fact]
-	public void OpponentReachingTheFinishFirstFailsTheRaceOnce ()
+	[Theory]
+	[InlineData ("Oppo1", "Oppo2")]
+	[InlineData ("Oppo2", "Oppo1")]
+	public void OpponentReachingTheFinishFirstFailsTheRaceOnce (string first, string second)
 	{
 		GameManager race = Race (2);
-		Assert.Contains ("AdsManager.showUnityAdmob()", Run ("touch Oppo1 EndPoint"));
+		Assert.Contains ("AdsManager.showUnityAdmob()", Run ("touch " + first + " EndPoint"));
 		Assert.False (race.RaceLevels [1].transform.GetChild (1).GetComponent<BoxCollider> ().enabled);
 		Assert.True (race.GPanels [2].activeSelf);
-		Run ("touch Oppo2 EndPoint");
+		Run ("touch " + second + " EndPoint");
 		Assert.False (GameManager.lfail);
 	}
 }
