@@ -96,8 +96,7 @@ public class Example
 	void Tap (string scriptName, string methodName, string arg)
 	{
 		Type type = typeof(GameMenu).Assembly.GetType (scriptName);
-		MonoBehaviour script = type == null ? null : EngineLoop.objects.Where (o => o.activeInHierarchy)
-			.Select (o => o.GetComponent (type) as MonoBehaviour).FirstOrDefault (s => s != null);
+		MonoBehaviour script = type == null ? null : Script (type) as MonoBehaviour;
 		MethodInfo method = type == null ? null : type.GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public);
 		int number;
 		if (script == null) {
@@ -125,8 +124,12 @@ public class Example
 	/// </summary>
 	public T Script<T> () where T : Component
 	{
-		GameObject found = Find (typeof(T).Name);
-		return found == null ? null : found.GetComponent<T> ();
+		return (T)Script (typeof(T));
+	}
+
+	static Component Script (Type type)
+	{
+		return EngineLoop.objects.Where (o => o.activeInHierarchy).Select (o => o.GetComponent (type)).FirstOrDefault (c => c != null);
 	}
 
 	void Show ()

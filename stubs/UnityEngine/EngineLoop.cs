@@ -57,7 +57,7 @@ namespace UnityEngine
 			invokes.Clear ();
 			Application.loadedLevel = index;
 			Scenes [index].Value ();
-			foreach (MonoBehaviour script in Scripts (false)) {
+			foreach (MonoBehaviour script in Scripts ()) {
 				Wake (script);
 			}
 		}
@@ -75,11 +75,11 @@ namespace UnityEngine
 			Time.deltaTime = seconds * Time.timeScale;
 			keysDown.UnionWith (keysPressed);
 			keysPressed.Clear ();
-			foreach (MonoBehaviour script in Scripts (true)) {
+			foreach (MonoBehaviour script in Scripts ()) {
 				Begin (script);
 			}
-			foreach (MonoBehaviour script in Scripts (true)) {
-				if (script.enabled && script.gameObject.activeInHierarchy && objects.Contains (script.gameObject)) {
+			foreach (MonoBehaviour script in Scripts ()) {
+				if (script.enabled && script.gameObject.activeInHierarchy) {
 					Begin (script);
 					Call (script, "Update");
 				}
@@ -158,10 +158,12 @@ namespace UnityEngine
 			return t == ancestor || (t.parent != null && IsUnder (t.parent, ancestor));
 		}
 
-		static List<MonoBehaviour> Scripts (bool enabledOnly)
+		/// <summary>
+		/// The scripts of active objects, taken before a pass so that scripts may change the scene.
+		/// </summary>
+		static List<MonoBehaviour> Scripts ()
 		{
-			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<MonoBehaviour> ())
-				.Where (s => s.enabled || !enabledOnly).ToList ();
+			return objects.Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<MonoBehaviour> ()).ToList ();
 		}
 
 		static void Wake (MonoBehaviour script)
