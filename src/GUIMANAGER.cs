@@ -45,8 +45,8 @@ public class GUIMANAGER : MonoBehaviour {
 			StuntText.SetActive (false);
 		}
 		// The bound is inclusive. With no saved stunt progress, child 0 still unlocks, and a saved
-		// value of 3 enables children 0 to 3.
-		for (int i = 0; i <= PlayerPrefs.GetInt ("Slevels"); i++) {
+		// value of 3 enables children 0 to 3. It stops at the last child once every level is saved.
+		for (int i = 0; i <= PlayerPrefs.GetInt ("Slevels") && i < StuntLevels.transform.childCount; i++) {
 			StuntLevels.transform.GetChild (i).GetComponent<Button> ().interactable = true;
 			Debug.Log (PlayerPrefs.GetInt ("Slevels"));
 		}
@@ -169,6 +169,7 @@ public void Quit(int btn){
 		Garage.SetActive (true);
 		Cycles [0].SetActive (true);
 		CN = 1;
+		NavBtn [0].SetActive (true);
 		NavBtn [1].SetActive (false);
 	}
 
@@ -184,6 +185,7 @@ public void Quit(int btn){
 		Garage.SetActive (true);
 		Cycles [0].SetActive (true);
 		CN = 1;
+		NavBtn [0].SetActive (true);
 		NavBtn [1].SetActive (false);
 	}
 
@@ -381,7 +383,7 @@ public void sound(string btn){
 				StuntModeBtn.GetComponent<Button>().interactable = true;
 				StuntText.SetActive (false);
 			}
-			for (int i = 0; i <= PlayerPrefs.GetInt ("Slevels"); i++) {
+			for (int i = 0; i <= PlayerPrefs.GetInt ("Slevels") && i < StuntLevels.transform.childCount; i++) {
 				StuntLevels.transform.GetChild (i).GetComponent<Button> ().interactable = true;
 				Debug.Log (PlayerPrefs.GetInt ("Slevels"));
 			}

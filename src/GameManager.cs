@@ -110,7 +110,7 @@ public class GameManager : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// checkfail is shared with the time-out below, so whichever comes first shows the fail
-		// panel once.
+		// panel once, and never after the level is complete.
 		if (lfail) {
 			if (checkfail) {
 				if (PlayerPrefs.GetInt ("Removeads", 0) == 0) {
@@ -149,6 +149,7 @@ public class GameManager : MonoBehaviour {
 				lfail = false;
 				lcom = false;
 				checkcom = false;
+				checkfail = false;
 				GPanels [0].SetActive (false);
 				// The complete panel appears and time freezes 2 seconds later.
 				Invoke ("levelcom",2);

@@ -246,6 +246,7 @@ public class GameMenu : MonoBehaviour
 								AdsRemoveBtn.SetActive (true);
 								Tittle.SetActive (true);
 								Icon1.SetActive (true);
+								inapbtn.SetActive (true);
 								
 
 								ModeSelection.SetActive (false);

@@ -106,7 +106,7 @@ public class MenuBuildTests : ExampleRun
 	{
 		GameMenu menu = Menu;
 		Run ("GameMenu.Buttons play", "GameMenu.Buttons CycleRed", "key Escape");
-		Assert.Equal (new[] { true, false, false }, Shown (menu.MenuPenal, menu.ModeSelection, menu.ExitPenal));
+		Assert.Equal (new[] { true, true, false, false }, Shown (menu.MenuPenal, menu.inapbtn, menu.ModeSelection, menu.ExitPenal));
 		Run ("key Escape");
 		Assert.Equal (new[] { false, false }, Shown (menu.MenuPenal, menu.Tittle));
 		Assert.True (menu.ExitPenal.activeSelf);

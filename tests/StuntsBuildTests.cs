@@ -101,6 +101,18 @@ public class StuntsBuildTests : ExampleRun
 	}
 
 	[Fact]
+	public void StuntsMenuStartsWithEveryStuntLevelSaved ()
+	{
+		PlayerPrefs.SetInt ("Slevels", 5);
+		PlayerPrefs.SetInt ("Rlevels", 1);
+		GameManager.next = true;
+		GUIMANAGER gui = Menu ();
+		Assert.All (Enumerable.Range (0, 5), i => Assert.True (gui.StuntLevels.transform.GetChild (i).GetComponent<Button> ().interactable));
+		Assert.True (gui.Track [0].GetComponent<Button> ().interactable);
+		Assert.True (gui.Panels [1].activeSelf);
+	}
+
+	[Fact]
 	public void MenuPanelsSwitch ()
 	{
 		GUIMANAGER gui = Menu ();
@@ -160,6 +172,8 @@ public class StuntsBuildTests : ExampleRun
 		Run ("GUIMANAGER.CycleNav 2", "GUIMANAGER.CycleNav 2", "GUIMANAGER.CycleNav 2", "GUIMANAGER.CycleNav 2");
 		Assert.Equal (new[] { true, false, true }, Shown (gui.NavBtn [0], gui.NavBtn [1], gui.Cycles [0]));
 		Assert.All (gui.CycleLocks, l => Assert.False (l.activeSelf));
+		Run ("GUIMANAGER.CycleNav 1", "GUIMANAGER.CycleNav 1", "GUIMANAGER.CycleNav 1", "GUIMANAGER.CycleNav 1", "GUIMANAGER.Back 2", "GUIMANAGER.stuntlevels 1");
+		Assert.Equal (new[] { true, false, true }, Shown (gui.NavBtn [0], gui.NavBtn [1], gui.Cycles [0]));
 	}
 
 	[Fact]
@@ -309,12 +323,13 @@ public class StuntsBuildTests : ExampleRun
 		Run ("wait 1");
 		Assert.Equal ("179", race.TimeVal.text);
 		GameManager.lcom = true;
+		race.time = 1;
 		Run ("wait 1.9");
 		Assert.Equal (1600, PlayerPrefs.GetInt ("totalscore"));
 		Assert.Equal (5, PlayerPrefs.GetInt ("Rlevels"));
 		Assert.Equal (new[] { false, false }, Shown (race.GPanels [0], race.GPanels [3]));
 		Run ("wait 0.2");
-		Assert.True (race.GPanels [3].activeSelf);
+		Assert.Equal (new[] { false, true }, Shown (race.GPanels [2], race.GPanels [3]));
 		Assert.Equal (0, Time.timeScale);
 	}
 
