@@ -19,7 +19,7 @@ namespace UnityEngine.UI
 namespace UnityEngine.Advertisements
 {
 	/// <summary>
-	/// Empty: gameMenu.cs imports the namespace and calls nothing in it.
+	/// Empty: GameMenu.cs imports the namespace and calls nothing in it.
 	/// </summary>
 	public static class Advertisement
 	{
