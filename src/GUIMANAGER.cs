@@ -221,7 +221,7 @@ public void Quit(int btn){
 		if (i == 2) {
 			CN--;
 			Cycles [CN - 1].SetActive (true);
-			Cycles [(CN)].SetActive (false);
+			Cycles [CN].SetActive (false);
 			if (CN > 1) {
 				CycleLocks [CN - 2].SetActive (true);
 			}

@@ -143,7 +143,7 @@ public class GameMenu : MonoBehaviour
 				Time.timeScale = 1f;
 				// A stored 0 or a missing key means music on, so music starts enabled on a fresh
 				// install.
-				IsMusicOn = ((PlayerPrefs.GetInt ("music") == 0 ? true : false));
+				IsMusicOn = PlayerPrefs.GetInt ("music") == 0;
 				if (IsMusicOn) {
 						musicOn.SetActive (true);
 						musicOff.SetActive (false);

@@ -203,10 +203,10 @@ public class GamePlay : MonoBehaviour
 
             // The check runs while timer is still >= 0, so the last decrement takes it below zero
             // and TimesUp is scheduled once, not every frame.
-            if (this.timer >= 0)
+            if (timer >= 0)
             {
                 timer -= Time.deltaTime;
-                text.text = this.timer.ToString("F0");
+                text.text = timer.ToString("F0");
 
                 if (timer <= 0)
                 {

@@ -43,7 +43,7 @@ public class Player : MonoBehaviour
             Destroy(op1);
             Destroy(op2);
 
-            GameObject obj1 = Instantiate(FireWorks[Random.Range(0, FireWorks.Length)], obj.transform.position, obj.transform.rotation) as GameObject;
+            Instantiate(FireWorks[Random.Range(0, FireWorks.Length)], obj.transform.position, obj.transform.rotation);
             GameObject.FindGameObjectWithTag("MainCamera").GetComponent<BikeCamera>().enabled = false;
             Camera.SetActive(true);
 
