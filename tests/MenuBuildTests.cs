@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 18 to 25: the build GameMenu GamePlay.
+/// The build GameMenu GamePlay.
 /// </summary>
 public class MenuBuildTests : ExampleRun
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 17: the build Splash MainMenuStunts Race.
+/// The build Splash MainMenuStunts Race.
 /// </summary>
 public class StuntsBuildTests : ExampleRun
 {
